@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// Removes the placeholder object in Awake, before any Start runs.
+/// </summary>
+public class deleteFakeEnemy : MonoBehaviour {
+
+    public GameObject myFake;
+	// Use this for initialization
+
+    void Awake ()
+    {
+        Destroy(myFake.gameObject);
+    }
+
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Moves forward 10 units per second in local space.
+/// </summary>
+public class hfhhf : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        transform.Translate(Vector3.forward * Time.deltaTime * 10);
+	}
+}
