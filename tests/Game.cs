@@ -1,0 +1,29 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Starts the game as the example does (prefs in memory), and runs the example's commands.
+static class Game
+{
+    public static StringWriter Log;
+
+    public static string Start(params string[] commands)
+    {
+        Host.Reset();
+        Host.Log = Log = new StringWriter();
+        Scenes.Register();
+        Host.LoadScene(0);
+        return Do(commands);
+    }
+
+    public static string Do(params string[] commands)
+    {
+        StringWriter output = new StringWriter();
+        foreach (string command in commands) Commands.Run(command, output);
+        return output.ToString();
+    }
+
+    public static T Get<T>(string name) where T : Component => Host.FindAny(name).GetComponent<T>();
+}
