@@ -4,7 +4,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Starts the game as the example does (prefs in memory), and runs the example's commands.
+// Starts a new run of the game as the example does (prefs in memory), and runs the example's commands.
 static class Game
 {
     public static StringWriter Log;
@@ -12,6 +12,9 @@ static class Game
     public static string Start(params string[] commands)
     {
         Host.Reset();
+        menu.firstTimeGameStart = true;
+        SelectionLevel.imageCount = 1;
+        PrisonerAI.lockBroken = Gun.gunIsZoomed = Gun.giveRewards = FPSInputController.firstFire = false;
         Host.Log = Log = new StringWriter();
         Scenes.Register();
         Host.LoadScene(0);
