@@ -78,22 +78,22 @@ namespace UnityEngine
         public static void LoadLevel(string name) => LoadLevel(SceneManager.IndexOf(name), name);
         public static void LoadLevel(int index) => LoadLevel(index, index.ToString());
 
-        static bool LoadLevel(int index, string name)
+        static void LoadLevel(int index, string name)
         {
-            if (index < 0 || index >= SceneManager.scenes.Count)
-            {
-                Host.Log.WriteLine("Level '" + name + "' couldn't be loaded because it has not been added to the build settings.");
-                return false;
-            }
-            Host.pendingLoad = index;
-            return true;
+            if (Known(index, name)) Host.pendingLoad = index;
+        }
+
+        static bool Known(int index, string name)
+        {
+            if (index >= 0 && index < SceneManager.scenes.Count) return true;
+            Host.Log.WriteLine("Level '" + name + "' couldn't be loaded because it has not been added to the build settings.");
+            return false;
         }
 
         public static AsyncOperation LoadLevelAsync(string name)
         {
             int index = SceneManager.IndexOf(name);
-            if (!LoadLevel(index, name)) return null;
-            Host.pendingLoad = -1;
+            if (!Known(index, name)) return null;
             AsyncOperation op = new AsyncOperation { scene = index };
             Host.loads.Add(op);
             return op;
