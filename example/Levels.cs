@@ -86,7 +86,7 @@ public static partial class Scenes
         mover.Ctarget = At(Go("CenterTarget", null), 0, 1, 0);
         mover.leftTex = Tex("LeftTexture");
         mover.rightTex = Tex("RightTexture");
-        mover.mySkin = new GUISkin();
+        mover.mySkin = new GUISkin { name = "SniperSkin" };
         mover.leftArrow = Off(Go("LeftArrow", hud, typeof(Image)));
         mover.RightArrow = Off(Go("RightArrow", hud, typeof(Image)));
         mover.leftGlow = Off(Go("LeftGlow", hud, typeof(Image)));
@@ -169,7 +169,7 @@ public static partial class Scenes
         {
             level6HelicopterAI heli = At(Go("Helicopter", null, typeof(Animator), typeof(level6HelicopterAI)), 30, 0, 60).GetComponent<level6HelicopterAI>();
             heli.myAnimator = heli.GetComponent<Animator>();
-            heli.FlyingPoints = new[] { At(Go("up", null), 30, 6, 60), At(Go("leftforward", null), 28, 6, 80), At(Go("forward", null), 60, 6, 300) };
+            heli.FlyingPoints = new[] { At(Go("up", null), 30, 6, 60), At(Go("leftforward", null), 26, 5.5f, 100), At(Go("forward", null), 60, 5.5f, 400) };
         }
         if (n == 9)
         {

@@ -31,20 +31,20 @@ public class pointer1 : MonoBehaviour {
 			{
 				//up
 				targetArrowPos.y = Screen.height;
-				targetArrowPos.x = (Screen.height - half_height) / m;
+				targetArrowPos.x = (Screen.height - half_height) / m + half_width;
 			}
 			else if (targetArrowPos.y < 0)
 			{
 				//if down
 				targetArrowPos.y = 7;
-				targetArrowPos.x = -half_height / m;
+				targetArrowPos.x = -half_height / m + half_width;
 			}
 
 			else if (targetArrowPos.x > Screen.width)
 			{
 				//if right
 				targetArrowPos.x = Screen.width - 7;
-				targetArrowPos.y = (m * targetArrowPos.x) + (half_height);
+				targetArrowPos.y = (m * (targetArrowPos.x - half_width)) + (half_height);
 			}
 			else
 			{
