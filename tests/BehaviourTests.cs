@@ -3,12 +3,10 @@ using UnityEngine;
 using UnityEngine.AI;
 using UnityEngine.UI;
 using Xunit;
+using static Game;
 
 public class BehaviourTests
 {
-    static bool Active(string name) => Host.FindAny(name).activeSelf;
-    static Vector3 Position(string name) => Host.FindAny(name).transform.position;
-
     [Fact]
     public void B1_AHeldRightTouchMovesThePlayerUnlessZoomed()
     {
@@ -22,6 +20,9 @@ public class BehaviourTests
         Assert.Equal(0.5f, Position("Player").x, 1);
         Game.Do("set Gun.gunIsZoomed true", "touch 1800 500 1");
         Assert.Equal(0.5f, Position("Player").x, 1);
+        Game.Start("load Level1", "platform WindowsEditor", "touch 1780 700 0.1");
+        Assert.Contains(Host.Drawn, d => d.EndsWith(" Right"));
+        Assert.True(Position("Player").x > 0 && Active("LeftArrow"));
     }
 
     [Fact]

@@ -28,5 +28,9 @@ static class Game
         return output.ToString();
     }
 
+    public static bool Active(string name) => Host.FindAny(name).activeSelf;
+
+    public static Vector3 Position(string name) => Host.FindAny(name).transform.position;
+
     public static T Get<T>(string name) where T : Component => Host.FindAny(name).GetComponent<T>();
 }

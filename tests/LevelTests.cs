@@ -1,10 +1,10 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Game;
 
 public class LevelTests
 {
-    static bool Active(string name) => Host.FindAny(name).activeSelf;
     static string Text(string name) => Game.Get<Text>(name).text;
 
     static void Play(string level, int kits = 0)

@@ -1,11 +1,10 @@
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Game;
 
 public class MenuTests
 {
-    static bool Active(string name) => Host.FindAny(name).activeSelf;
-
     [Fact]
     public void M1_FirstRunSavesDefaultsAndShowsTheLoadingScreenOnce()
     {

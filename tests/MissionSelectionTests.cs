@@ -1,11 +1,10 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Game;
 
 public class MissionSelectionTests
 {
-    static bool Active(string name) => Host.FindAny(name).activeSelf;
-
     static void Select(params string[] clearedLevels)
     {
         Game.Start();

@@ -1,11 +1,10 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Game;
 
 public class RewardTests
 {
-    static bool Active(string name) => Host.FindAny(name).activeSelf;
-
     static void WatchForKits(params string[] before)
     {
         PlayerPrefs.SetInt("TotalHealthKits", 0);

@@ -2,12 +2,10 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Game;
 
 public class SmallBehaviourTests
 {
-    static bool Active(string name) => Host.FindAny(name).activeSelf;
-    static Vector3 Position(string name) => Host.FindAny(name).transform.position;
-
     [Fact]
     public void T1_T2_TheTyreTurnsFiftyDegreesAFrameAndTheProjectileFliesForward()
     {

@@ -31,7 +31,12 @@ namespace UnityEngine.UI
         {
             readonly List<Action> calls = new List<Action>();
             public void AddListener(Action call) => calls.Add(call);
-            public void Invoke() { foreach (Action call in calls) call(); }
+            public void Invoke()
+            {
+                foreach (Action call in calls)
+                    try { call(); }
+                    catch (Exception e) { Host.Report(e); }
+            }
         }
     }
 }
