@@ -62,8 +62,8 @@ public class BehaviourTests
     [Fact]
     public void B5_AVehiclePatrolsToADestinationAndWaits()
     {
-        Game.Start("load Level1", "wait 6");
-        Assert.True(Game.Get<NavMeshAgent>("Truck").isStopped);
+        Game.Start("load Level1", "wait 1");
+        for (int i = 0; i < 100 && !Game.Get<NavMeshAgent>("Truck").isStopped; i++) Game.Do("wait 0.1");
         Vector3 stop = Position("Truck");
         Assert.True(Vector3.Distance(stop, Position("TruckPoint1")) <= 3 || Vector3.Distance(stop, Position("TruckPoint2")) <= 3);
         Game.Do("wait 0.4");

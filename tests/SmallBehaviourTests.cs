@@ -15,8 +15,7 @@ public class SmallBehaviourTests
         Assert.Equal(50, (Quaternion.Inverse(before) * Host.FindAny("Tyre").transform.localRotation).eulerAngles.x, 2);
         Game.Do("hold Space 0.0167", "wait 1");
         Vector3 bullet = Position("Bullet(Clone)");
-        Assert.Equal(61 / 6f, bullet.z, 2);
-        Assert.Equal(new Vector2(0, 1), new Vector2(bullet.x, bullet.y));
+        Assert.Equal(new Vector3(0, 1, 61 / 6f), bullet);
     }
 
     [Fact]
@@ -86,7 +85,7 @@ public class SmallBehaviourTests
         LineRenderer line = Game.Get<LineRenderer>("SignalLine");
         Assert.Equal(20, line.positions.Length);
         Assert.Equal(new Vector3(9.5f, Mathf.Sin(19 + Time.time), 0), line.positions[19]);
-        Assert.Equal("Particles/Additive", line.material.shader.name);
+        Assert.Equal("Particles/Additive", line.material.name);
     }
 
     [Fact]

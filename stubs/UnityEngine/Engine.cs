@@ -162,7 +162,6 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
         public readonly List<AudioClip> played = new List<AudioClip>();
         public bool isPlaying => enabled && gameObject.activeInHierarchy;
         public void PlayOneShot(AudioClip clip, float volumeScale) => played.Add(clip);
@@ -210,8 +209,7 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        public Shader shader;
-        public Material(Shader shader) { this.shader = shader; name = shader?.name; }
+        public Material(Shader shader) { name = shader?.name; }
     }
 
     public class LineRenderer : Component
@@ -240,7 +238,6 @@ namespace UnityEngine
 
     public class GUITexture : Behaviour
     {
-        public Texture texture;
         public Rect pixelInset;
     }
 }

@@ -213,7 +213,6 @@ namespace UnityEngine
         }
 
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-        public Vector3 forward => rotation * Vector3.forward;
 
         public Vector3 TransformPoint(Vector3 p)
         {
