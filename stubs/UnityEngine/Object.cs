@@ -50,7 +50,7 @@ namespace UnityEngine
         internal bool kept;
         bool active = true;
         public string tag = "Untagged";
-        public Transform transform { get; private set; }
+        public Transform transform { get; }
         public GameObject gameObject => this;
         public bool activeSelf => active;
         public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
@@ -110,17 +110,11 @@ namespace UnityEngine
 
         internal GameObject Copy(Transform parent)
         {
-            GameObject copy = new GameObject(name) { tag = tag, active = active };
+            GameObject copy = new GameObject(name, transform is RectTransform ? new[] { typeof(RectTransform) } : new Type[0]) { tag = tag, active = active };
             copy.transform.SetParent(parent);
             copy.transform.localPosition = transform.localPosition;
             copy.transform.localRotation = transform.localRotation;
             copy.transform.localScale = transform.localScale;
-            if (transform is RectTransform)
-            {
-                copy.components.Remove(copy.transform);
-                copy.transform = new RectTransform { gameObject = copy, localScale = transform.localScale };
-                copy.components.Insert(0, copy.transform);
-            }
             foreach (Component c in components)
                 if (!(c is Transform)) copy.components.Add(c.Clone(copy));
             foreach (Transform child in transform.children.ToArray())
