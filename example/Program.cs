@@ -45,8 +45,8 @@ public static class Commands
             case "key": Host.Hold(arg, 1 / 60f); break;
             case "hold": Host.Hold(arg, Number(a[2])); break;
             case "touch":
-                string[] t = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-                Host.Touch(Number(t[1]), Number(t[2]), Number(t[3]));
+                string[] t = a[2].Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                Host.Touch(Number(arg), Number(t[0]), Number(t[1]));
                 break;
             case "click":
                 Button button = Host.Objects.Where(g => g.name == arg && g.activeInHierarchy).Select(g => g.GetComponent<Button>()).FirstOrDefault(b => b && b.enabled);
