@@ -101,6 +101,7 @@ public static partial class Scenes
         gc.healthIncreaserBtn = Btn("HealthKit", gc.healthHandlerGO, gc.IncreaseHealthBtn);
         gc.healthIncreaserBtn.AddComponent<Animator>();
         gc.noOfKits = Go("HealthKitCount", gc.healthHandlerGO, typeof(Text));
+        if (n == 5) gc.helpHandGO = Go("HelpHand", gc.healthHandlerGO, typeof(Image));
         Go("OnScreenBloodEffect", hud, typeof(Image), typeof(SetMeFalse)).GetComponent<SetMeFalse>().timer = 1.5f;
         soundpulse wave = Go("RadioWave", hud, typeof(soundpulse)).GetComponent<soundpulse>();
         wave.delay = 0.1f;
@@ -120,6 +121,7 @@ public static partial class Scenes
         gc.MC_bonusCoinsText = Go("MC_Bonus", complete, typeof(Text));
         gc.MC_totalCoinsText = Go("MC_TotalCoins", complete, typeof(Text));
         Btn("Next", complete, gc.NextMission);
+        gc.MC_lightsEffects = Off(Go("MC_Lights", complete));
         Go("ScoreCount", complete, typeof(deleteme));
         GameObject star = Go("ShiningStar", complete, typeof(Animation), typeof(ShiningStarAnimSpeed));
         star.GetComponent<ShiningStarAnimSpeed>().shiningStarAnim = new AnimationClip { name = "ShiningStar" };
@@ -130,6 +132,7 @@ public static partial class Scenes
         gc.Mfailed_rewardedCoinsText = Go("MF_Coins", failed, typeof(Text));
         gc.Mfailed_totalCoinsText = Go("MF_TotalCoins", failed, typeof(Text));
         Btn("Replay", failed, gc.ReplayClicked);
+        gc.Mfailed_spray = Off(Go("MF_Spray", null));
         Btn("NextGame", dialogue, gc.nexttogamre);
         gc.imagewofnextgame = Off(Go("NextGameImage", dialogue, typeof(Image)));
         Btn("NextGameLink", gc.imagewofnextgame, gc.linkotnext);

@@ -22,6 +22,7 @@ public static class Program
             try { Commands.Run(line, Console.Out); }
             catch (Exception e) { Console.WriteLine("bad command: " + e.Message); }
         }
+        PlayerPrefs.Save(); // as the engine does on a normal quit
     }
 }
 

@@ -11,14 +11,27 @@ static class Game
 
     public static string Start(params string[] commands)
     {
+        Reset();
+        Scenes.Register();
+        Host.LoadScene(0);
+        return Do(commands);
+    }
+
+    // A whole run of the example itself, with its prefs file, from typed lines to a normal end.
+    public static void Run(string input)
+    {
+        Reset();
+        System.Console.SetIn(new StringReader(input));
+        Program.Main();
+    }
+
+    static void Reset()
+    {
         Host.Reset();
         menu.firstTimeGameStart = true;
         SelectionLevel.imageCount = 1;
         PrisonerAI.lockBroken = Gun.gunIsZoomed = Gun.giveRewards = FPSInputController.firstFire = false;
         Host.Log = Log = new StringWriter();
-        Scenes.Register();
-        Host.LoadScene(0);
-        return Do(commands);
     }
 
     public static string Do(params string[] commands)

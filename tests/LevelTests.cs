@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -49,6 +50,11 @@ public class LevelTests
         Assert.Equal(1, PlayerPrefs.GetInt("AllLevelsClear"));
         Assert.True(Game.Get<AudioSource>("MissionCongratsLine").enabled && Game.Get<AudioSource>("MissionCompleteSound").enabled);
         Assert.False(Active("BGGamePlayMusic"));
+        Assert.True(Active("MC_Lights"));
+        File.Delete("playerprefs.txt");
+        Game.Run("load Level2\nwait 0.1\ndestroy Truck\ndestroy Jeep\ndestroy Guard\nwait 2.5\nquit");
+        Game.Run("load MissionSelection\nwait 0.2");
+        Assert.True(Active("UnlockedMission2") && !Active("MissionEntry2"));
     }
 
     [Fact]
@@ -57,7 +63,7 @@ public class LevelTests
         Play("Level1");
         PlayerPrefs.SetInt("TotalCash", 100);
         Game.Do("set GameController.enemyKilled 1", "set HealthBar.Image.fillAmount 0", "wait 0.5");
-        Assert.True(Active("DeathCamera"));
+        Assert.True(Active("DeathCamera") && Active("MF_Spray"));
         Assert.False(Active("M24_Gun") || Active("Gun3") || Active("Gun9") || Game.Get<FPSInputController>("Player").enabled);
         Game.Do("wait 3.1");
         Assert.False(Active("MissionFailedMenu"));
@@ -87,9 +93,10 @@ public class LevelTests
     [Fact]
     public void G5_HealthKitsFillTheBarAndNoneLeftOpensTheVideoOffer()
     {
-        Play("Level1", 2);
+        Play("Level5", 2);
         Game.Get<AudioSource>("LowHealthSound").enabled = true;
         Game.Do("set HealthBar.Image.fillAmount 0.3", "click HealthKit");
+        Assert.True(!Active("HelpHand") && PlayerPrefs.GetString("HandHelpDone") == "Done");
         Assert.Equal(0.466f, Game.Get<Image>("HealthBar").fillAmount, 3);
         Assert.False(Game.Get<AudioSource>("LowHealthSound").enabled);
         Game.Do("set HealthBar.Image.fillAmount 0.9", "click HealthKit");
