@@ -91,9 +91,7 @@ public static partial class Scenes
     static void MissionSelection()
     {
         Go("AdsManager", null, typeof(AdsManager));
-        GameObject camera = Go("MainCamera", null, typeof(Camera));
-        camera.tag = "MainCamera";
-        camera.GetComponent<Camera>().orthographic = true;
+        Camera("MainCamera").GetComponent<Camera>().orthographic = true;
         SelectionLevel s = Go("SelectionLevel", null, typeof(AudioSource), typeof(SelectionLevel)).GetComponent<SelectionLevel>();
         s.buttonClick = Clip("ButtonClick");
         s.font = new Font { name = "BriefingFont" };
