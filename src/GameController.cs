@@ -753,9 +753,6 @@ public class GameController : MonoBehaviour
     public void NextMission()
     {
         clickSound();
-        // This synchronous load of the next build index runs before the async load below, so the
-        // scene switches at the end of this frame.
-        Application.LoadLevel(Application.loadedLevel + 1);
 
            //Start Loading
      if(asyncvar == null)
@@ -791,6 +788,10 @@ public class GameController : MonoBehaviour
         } else if(Application.loadedLevelName == "Level8")
         {
             LoadALevel("Level9");
+        } else
+        {
+            // A level with no named next mission loads the next scene in the build order.
+            Application.LoadLevel(Application.loadedLevel + 1);
         }
      }
 

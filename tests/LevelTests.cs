@@ -125,6 +125,8 @@ public class LevelTests
         Assert.Equal("Level1", Application.loadedLevelName);
         Assert.False(Active("MissionFailedMenu"));
         Game.Do("wait 0.1", "destroy Truck", "destroy Jeep", "destroy Guard", "wait 2.5", "click Next");
+        Assert.True(Active("LoadingCircle"));
+        Game.Do("wait 1");
         Assert.Equal("Level2", Application.loadedLevelName);
         Game.Do("wait 0.1", "key Escape", "click Menu");
         Assert.Equal("Store", Application.loadedLevelName);
