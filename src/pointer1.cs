@@ -46,10 +46,11 @@ public class pointer1 : MonoBehaviour {
 				targetArrowPos.x = Screen.width - 7;
 				targetArrowPos.y = (m * (targetArrowPos.x - half_width)) + (half_height);
 			}
-			else
+			else if (targetArrowPos.x < 0)
 			{
 				//if left
 				targetArrowPos.x = 0;
+				targetArrowPos.y = (m * (targetArrowPos.x - half_width)) + (half_height);
 			}
 			//GUI draw
 			rect = new Rect(targetArrowPos.x, Screen.height - targetArrowPos.y, 24, 24);

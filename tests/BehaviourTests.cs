@@ -47,6 +47,11 @@ public class BehaviourTests
         Vector3 target = Camera.main.WorldToScreenPoint(new Vector3(20, 100, 80));
         Assert.Equal(0, rect.y);
         Assert.Equal(960 + (target.x - 960) * 540 / (target.y - 540), rect.x, 1);
+        Game.Do("wait 1.2", "set Objective.Transform.position 2,1,20", "wait 0.1");
+        Assert.Equal(Camera.main.WorldToScreenPoint(new Vector3(2, 1, 20)).x, Game.Get<pointer1>("TargetPointer").rect.x, 1);
+        Game.Do("set Objective.Transform.position -200,10,20", "wait 0.1");
+        target = Camera.main.WorldToScreenPoint(new Vector3(-200, 10, 20));
+        Assert.Equal(540 + (target.y - 540) * 960 / (target.x - 960), Game.Get<pointer1>("TargetPointer").rect.y, 1);
     }
 
     [Fact]
