@@ -56,6 +56,8 @@ public class SmallBehaviourTests
         Assert.True(Game.Get<Rigidbody>("Truck").isKinematic);
         Game.Do("wait 0.1");
         Assert.False(Game.Get<Rigidbody>("Truck").isKinematic);
+        Game.Do("set Truck.Rigidbody.velocity 5,0,0", "wait 0.1");
+        Assert.Equal(new Vector3(1, 0, 0), Game.Get<Rigidbody>("Truck").velocity);
     }
 
     [Fact]
