@@ -26,6 +26,8 @@ public class UnityRewardeVideoAdGamePlay : MonoBehaviour
     {
         // Get singleton reward based video ad reference.
         this.rewardBasedVideo = RewardBasedVideoAd.Instance;
+        // Listens to the shared ad also when an earlier level has already loaded it.
+        this.rewardBasedVideo.OnAdRewarded += this.HandleRewardBasedVideoRewarded;
 
         // AdMob is only preloaded here when neither network has an ad ready.
         if (!this.rewardBasedVideo.IsLoaded() && !Advertisement.IsReady())
@@ -33,6 +35,13 @@ public class UnityRewardeVideoAdGamePlay : MonoBehaviour
             this.RequestRewardBasedVideo(admobRewardedVideoID);
         }
         ForGiveReward = string.Empty;
+    }
+
+    // The ad outlives the level, so a destroyed level stops listening to it.
+    void OnDestroy()
+    {
+        if (this.rewardBasedVideo != null)
+            this.rewardBasedVideo.OnAdRewarded -= this.HandleRewardBasedVideoRewarded;
     }
 
     //*************************Unity addRewarded Video**************************

@@ -23,6 +23,8 @@ public class RewardTests
         WatchForKits("ads unity off", "load Level1");
         Assert.Equal(10, PlayerPrefs.GetInt("TotalHealthKits"));
         Assert.False(Active("VideoOffer"));
+        WatchForKits("load Level2");
+        Assert.Equal(10, PlayerPrefs.GetInt("TotalHealthKits"));
         WatchForKits("ads admob off");
         Assert.Equal(0, PlayerPrefs.GetInt("TotalHealthKits"));
         Assert.True(Active("Oops"));
