@@ -257,11 +257,12 @@ public class SelectionLevel : MonoBehaviour
 
 	public void LoadLevel()
 	{
-    // The if covers only the progress bar. LoadLevelAsync runs even when levelslection is null.
+    // Nothing is shown or loaded until a mission has been chosen.
     if(levelslection != null)
 	loadingbarsmine.SetActive(true);
 
    
+     if(levelslection != null)
      asyncvar = Application.LoadLevelAsync(levelslection); 
     Load();
 	}
