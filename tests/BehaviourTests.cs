@@ -52,6 +52,12 @@ public class BehaviourTests
         Game.Do("set Objective.Transform.position -200,10,20", "wait 0.1");
         target = Camera.main.WorldToScreenPoint(new Vector3(-200, 10, 20));
         Assert.Equal(540 + (target.y - 540) * 960 / (target.x - 960), Game.Get<pointer1>("TargetPointer").rect.y, 1);
+        Game.Do("set Objective.Transform.position 200,10,20", "wait 0.1");
+        target = Camera.main.WorldToScreenPoint(new Vector3(200, 10, 20));
+        Assert.Equal(540 - (target.y - 540) * 953 / (target.x - 960), Game.Get<pointer1>("TargetPointer").rect.y, 1);
+        Game.Do("set Objective.Transform.position 20,-100,80", "wait 0.1");
+        target = Camera.main.WorldToScreenPoint(new Vector3(20, -100, 80));
+        Assert.Equal(960 - (target.x - 960) * 540 / (target.y - 540), Game.Get<pointer1>("TargetPointer").rect.x, 1);
     }
 
     [Fact]
