@@ -259,11 +259,12 @@ public class SelectionLevel : MonoBehaviour
 	{
     // Nothing is shown or loaded until a mission has been chosen.
     if(levelslection != null)
+    {
 	loadingbarsmine.SetActive(true);
 
    
-     if(levelslection != null)
      asyncvar = Application.LoadLevelAsync(levelslection); 
+    }
     Load();
 	}
 
