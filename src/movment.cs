@@ -98,8 +98,8 @@ public class movment : MonoBehaviour {
                 RightArrow.SetActive(true);
                 RightGlow.SetActive(true);
                 print("distance from left: " + (transform.position - Ltarget.transform.position).sqrMagnitude);
-                // The cast value is never negative, so this test always passes.
-                if ((int)(transform.position - Ltarget.transform.position).sqrMagnitude >= 0)
+                // sqrMagnitude is never negative, so this test always passes.
+                if ((transform.position - Ltarget.transform.position).sqrMagnitude >= 0)
                 {
                     moveRight = false;
                     moveLeft = true;
@@ -111,7 +111,7 @@ public class movment : MonoBehaviour {
                 leftArrow.SetActive(true);
                 leftGlow.SetActive(true);
                 print("distance from right: " + (transform.position - Rtarget.transform.position).sqrMagnitude);
-                if ((int)(transform.position - Rtarget.transform.position).sqrMagnitude >= 0)
+                if ((transform.position - Rtarget.transform.position).sqrMagnitude >= 0)
                 {
                     moveRight = true;
                     moveLeft = false;
@@ -133,7 +133,7 @@ public class movment : MonoBehaviour {
             {
                 if (rightRect.Contains(Input.GetTouch(i).position) && Input.touchCount > 0)
                 {
-                    if ((int)(transform.position - Rtarget.transform.position).sqrMagnitude >= 0)
+                    if ((transform.position - Rtarget.transform.position).sqrMagnitude >= 0)
                     {
                         moveRight = true;
                         moveLeft = false;
@@ -153,7 +153,7 @@ public class movment : MonoBehaviour {
                 // sit at 0.42 of screen height.
                 if (leftRect.Contains(Input.GetTouch(i).position) && Input.touchCount > 0)
                 {
-                    if ((int)(transform.position - Ltarget.transform.position).sqrMagnitude >= 0)
+                    if ((transform.position - Ltarget.transform.position).sqrMagnitude >= 0)
                     {
                         moveRight = false;
                         moveLeft = true;
