@@ -458,7 +458,7 @@ public class GameController : MonoBehaviour
         {
           // A missing language key counts as English; any other language leaves the previous hint
           // text.
-          if(PlayerPrefs.GetString("m_Language", "English").ToString() == "English")
+          if(PlayerPrefs.GetString("m_Language", "English") == "English")
           {
                  if(hintText)
             {
@@ -467,7 +467,7 @@ public class GameController : MonoBehaviour
                 hintText.text = hintsLines[UnityEngine.Random.Range(0, hintsLines.Length)];
             }
                 
-          } else if(PlayerPrefs.GetString("m_Language", "English").ToString() == "Chinese")
+          } else if(PlayerPrefs.GetString("m_Language", "English") == "Chinese")
           {
            if(hintText)
             {
