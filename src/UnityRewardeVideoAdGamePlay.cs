@@ -53,7 +53,7 @@ public class UnityRewardeVideoAdGamePlay : MonoBehaviour
         if (Advertisement.IsReady())
         {
             ShowOptions options = new ShowOptions();
-            options.resultCallback = HandleShowResult1;
+            options.resultCallback = HandleShowResult;
 
             Advertisement.Show(zoneId, options);
         }
@@ -67,7 +67,7 @@ public class UnityRewardeVideoAdGamePlay : MonoBehaviour
     /// Only a finished Unity ad grants anything; failed and skipped results leave ForGiveReward set
     /// until the next request overwrites it.
     /// </summary>
-    void HandleShowResult1(ShowResult result)
+    void HandleShowResult(ShowResult result)
     {
         switch (result)
         {
